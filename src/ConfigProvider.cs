@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Data.SQLite;
 
 namespace DataProvider
 {
@@ -8,16 +9,17 @@ namespace DataProvider
    /// </summary>
    public class ConfigProvider
    {
-      public static string DbVersion{get{return null;}}
+      public static string DbVersion{get{return GetValue("DATABASEVERSION");} internal set{SetValue("DATABASEVERSION", value);}}
 
       public static string NextNo
       {
          get
          {
-            return null;
+            return GetValue("NEXTNO");
          }
          set
          {
+            SetValue("NEXTNO", value);
          } 
       }
 
@@ -31,10 +33,14 @@ namespace DataProvider
       {
          get
          {
-            return null;
+            if (customerNames == null)
+               customerNames = GetList("CUSTOMERNAMES");
+            return customerNames;
          }
          set
          {
+            SetValue("CUSTOMERNAMES", string.Join(",", value));
+            customerNames = value;
          }
       }
 
@@ -44,20 +50,36 @@ namespace DataProvider
       {
          get
          {
-            return null;
+            if (peopleNames == null)
+               peopleNames = GetList("PEOPLENAMES");
+            return peopleNames;
          }
          set
          {
+            SetValue("PEOPLENAMES", string.Join(",", value));
+            peopleNames = value;
          }
+      }
+
+      /// <summary>
+      /// Reads a list stored joined with ','; a missing or empty value reads as an empty list.
+      /// </summary>
+      private static List<string> GetList(string key)
+      {
+         string value = GetValue(key);
+         return string.IsNullOrEmpty(value) ? new List<string>() : new List<string>(value.Split(','));
       }
 
       private static string GetValue(string key)
       {
-         return null;
+         return ProviderFactory.baseProvider.ExecuteScalar("SELECT [Value] FROM CONFIG WHERE [Key] = @Key",
+            new SQLiteParameter("@Key", key)) as string;
       }
 
       private static bool SetValue(string key, string value)
       {
+         ProviderFactory.baseProvider.ExecuteNonQuery("INSERT OR REPLACE INTO CONFIG ([Key], [Value]) VALUES (@Key, @Value)",
+            new SQLiteParameter("@Key", key), new SQLiteParameter("@Value", value));
          return true;
       }
    }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace DataProvider
 { 
@@ -208,10 +209,15 @@ CREATE TABLE No (
                           NOT NULL
 );";
       /// <summary>
+      /// Drops and creates PrintRecordDetail, PrintRecord and No in one transaction, so their rows
+      /// are cleared.
       /// Always reports success.
       /// </summary>
       public static bool Init()
       {
+         ProviderFactory.baseProvider.ExecuteTransaction(new List<string> {
+            "DROP TABLE IF EXISTS PrintRecordDetail", "DROP TABLE IF EXISTS PrintRecord", "DROP TABLE IF EXISTS No",
+            sql_clear_PrintRecord, sql_clear_PrintRecordDetail, sql_clear_No });
          return true;
       }
    }

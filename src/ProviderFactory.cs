@@ -1,5 +1,6 @@
 using System;
 using Common; 
+using System.Collections.Generic;
 
 namespace DataProvider
 {  
@@ -14,16 +15,38 @@ namespace DataProvider
       public static Version DatabaseVersion
       {
          get { 
-            return null;
+            string version = ConfigProvider.DbVersion;
+            return version == null ? null : new Version(version);
          }
       } 
 
+      /// <summary>
+      /// Opens the database file. A new file gets every table; an older one is upgraded to
+      /// SQLScript.DBVERSION.
+      /// </summary>
       public static void DatabaseSet(String dbPath, String dbPassword)
       {
+         DatabaseClose();
+         bool isNew = !System.IO.File.Exists(dbPath);
+         baseProvider = new BaseProvider(dbPath, dbPassword);
+         baseProvider.Open();
+         if (isNew)
+         {
+            baseProvider.ExecuteTransaction(new List<string> { SQLScript.ConfigDatabaseCreate, SQLScript.BaseTablesCreate });
+            InitProvider.Init();
+         }
+         else if (DatabaseVersion < SQLScript.DBVERSION)
+         {
+            baseProvider.ExecuteNonQuery(DatabaseUpdate(DatabaseVersion));
+            ConfigProvider.DbVersion = SQLScript.DBVERSION.ToString();
+         }
       }
 
       public static void DatabaseClose()
       { 
+         if (baseProvider != null)
+            baseProvider.Close();
+         baseProvider = null;
       }
 
       /// <summary>
@@ -31,7 +54,7 @@ namespace DataProvider
       /// </summary>
       public static string DatabaseUpdate(Version current)
       {
-         return null;
+         return SQLScript.GetUpdateSql(current);
       }
    }
 }

@@ -32,18 +32,63 @@ INSERT INTO [CONFIG] VALUES ('DATABASEVERSION', '" + SQLScript.DBVERSION.ToStrin
 ";
 
       /// <summary>
+      /// Creates the tables of customers, goods and users, for a new database and as the upgrade to
+      /// 2.0.9.
+      /// </summary>
+      internal static string BaseTablesCreate = @"
+CREATE TABLE IF NOT EXISTS Customer (
+    Id        CHAR(32) PRIMARY KEY NOT NULL,
+    Name      CHAR(50) NOT NULL,
+    Tell      CHAR(50),
+    Need      CHAR(50),
+    Evaluater CHAR(50),
+    Address   CHAR(50),
+    Credit    DECIMAL  DEFAULT (0) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS Goods (
+    Id    CHAR(32) PRIMARY KEY NOT NULL,
+    Name  CHAR(50) NOT NULL,
+    No    CHAR(50),
+    Unit  CHAR(20),
+    Price DECIMAL  DEFAULT (0) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS [User] (
+    Id   CHAR(32) PRIMARY KEY NOT NULL,
+    Name CHAR(50) NOT NULL
+);";
+
+      /// <summary>
       /// Cache of upgrade scripts keyed by the version each script brings the database to.
       /// </summary>
       private static Dictionary<Version, string> dicSql = null;
 
+      /// <summary>
+      /// Joins the scripts of the versions above current (all of them for null), in version order;
+      /// null when there are none.
+      /// </summary>
       public static string GetUpdateSql(Version current)
       {
-         return null;
+         List<Version> versions = new List<Version>(GetUpdateSqlList().Keys);
+         versions.Sort();
+         List<string> scripts = new List<string>();
+         foreach (Version version in versions)
+         {
+            if (current == null || version > current)
+               scripts.Add(dicSql[version]);
+         }
+         return scripts.Count == 0 ? null : string.Join(";", scripts);
       }
 
       private static Dictionary<Version, string> GetUpdateSqlList()
       {
-         return null;
+         if (dicSql == null)
+         {
+            dicSql = new Dictionary<Version, string>();
+            dicSql.Add(new Version("2.0.9"), BaseTablesCreate);
+         }
+         return dicSql;
       }
    }
 }
