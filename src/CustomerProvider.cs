@@ -12,27 +12,35 @@ namespace DataProvider
    {
       public static int GetCount()
       {
-         return 0;
+         return System.Convert.ToInt32(ProviderFactory.baseProvider.ExecuteScalar("SELECT COUNT(*) FROM Customer"));
       }
 
       public static MyCustomer GetOne(MyCustomer filter)
       {
-         return null;
+         List<MyCustomer> list = GetList(filter, 1);
+         return list.Count == 0 ? null : list[0];
       }
 
       public static List<MyCustomer> GetList(string keyword, int count = 0)
       {
-         return null;
+         return GetList(" WHERE Name LIKE '%' || @Keyword || '%' OR Tell LIKE '%' || @Keyword || '%' OR Address LIKE '%' || @Keyword || '%'",
+            new List<SQLiteParameter> { new SQLiteParameter("@Keyword", keyword) }, count);
       }
 
       public static List<MyCustomer> GetList(MyCustomer filter, int count = 0)
       {
-         return null;
+         string where;
+         List<SQLiteParameter> paras;
+         ApplyFilter(filter, out where, out paras);
+         return GetList(where, paras, count);
       }
 
       public static List<MyCustomer> GetList(MyCustomerFilter filter, int count = 0)
       {
-         return null;
+         string where;
+         List<SQLiteParameter> paras;
+         ApplyFilter(filter, out where, out paras);
+         return GetList(where, paras, count);
       }
 
       /// <summary>
@@ -41,14 +49,12 @@ namespace DataProvider
       /// </summary>
       private static void ApplyFilter(MyCustomer filter, out string where, out List<SQLiteParameter> paras)
       {
-         where = null;
-         paras = null;
+         EntityMapper.Where(filter, false, out where, out paras);
       }
 
       private static void ApplyFilter(MyCustomerFilter filter, out string where, out List<SQLiteParameter> paras)
       {
-         where = null;
-         paras = null;
+         EntityMapper.Where(filter, true, out where, out paras);
       }
 
       /// <summary>
@@ -56,7 +62,7 @@ namespace DataProvider
       /// </summary>
       private static List<MyCustomer> GetList(string where, List<SQLiteParameter> paras, int count)
       {
-         return null;
+         return EntityMapper.Select("Customer", where, paras, count, GetEntryFromRow);
       }
 
       /// <summary>
@@ -64,22 +70,27 @@ namespace DataProvider
       /// </summary>
       internal static MyCustomer GetEntryFromRow(DataRow dr)
       {
-         return null;
+         return EntityMapper.FromRow<MyCustomer>(dr);
       }
 
+      /// <summary>
+      /// An entry with an empty Id gets a new one.
+      /// </summary>
       public static bool Insert(MyCustomer entry)
       {
-         return true;
+         if (string.IsNullOrEmpty(entry.Id))
+            entry.Id = EntityMapper.NewId();
+         return EntityMapper.InsertRow("Customer", entry);
       }
 
       public static bool Update(MyCustomer entry)
       {
-         return true;
+         return EntityMapper.UpdateRow("Customer", entry);
       }
       
       public static bool Delete(string id)
       {
-         return true;
+         return ProviderFactory.baseProvider.ExecuteNonQuery("DELETE FROM Customer WHERE Id = @Id", new SQLiteParameter("@Id", id)) > 0;
       }
    }
 }

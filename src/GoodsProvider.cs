@@ -13,27 +13,35 @@ namespace DataProvider
    {
       public static int GetCount()
       {
-         return 0;
+         return System.Convert.ToInt32(ProviderFactory.baseProvider.ExecuteScalar("SELECT COUNT(*) FROM Goods"));
       }
 
       public static MyGoods GetOne(MyGoods filter)
       {
-         return null;
+         List<MyGoods> list = GetList(filter, 1);
+         return list.Count == 0 ? null : list[0];
       }
 
       public static List<MyGoods> GetList(string keyword, int count = 0)
       {
-         return null;
+         return GetList(" WHERE Name LIKE '%' || @Keyword || '%' OR No LIKE '%' || @Keyword || '%'",
+            new List<SQLiteParameter> { new SQLiteParameter("@Keyword", keyword) }, count);
       }
 
       public static List<MyGoods> GetList(MyGoods filter, int count = 0)
       {
-         return null;
+         string where;
+         List<SQLiteParameter> paras;
+         ApplyFilter(filter, out where, out paras);
+         return GetList(where, paras, count);
       }
 
       public static List<MyGoods> GetList(MyGoodsFilter filter, int count = 0)
       {
-         return null;
+         string where;
+         List<SQLiteParameter> paras;
+         ApplyFilter(filter, out where, out paras);
+         return GetList(where, paras, count);
       }
 
       /// <summary>
@@ -41,19 +49,17 @@ namespace DataProvider
       /// </summary>
       private static void ApplyFilter(MyGoods filter, out string where, out List<SQLiteParameter> paras)
       {
-         where = null;
-         paras = null;
+         EntityMapper.Where(filter, false, out where, out paras);
       }
 
       private static void ApplyFilter(MyGoodsFilter filter, out string where, out List<SQLiteParameter> paras)
       {
-         where = null;
-         paras = null;
+         EntityMapper.Where(filter, true, out where, out paras);
       }
 
       private static List<MyGoods> GetList(string where, List<SQLiteParameter> paras, int count)
       {
-         return null;
+         return EntityMapper.Select("Goods", where, paras, count, GetEntryFromRow);
       }
 
       /// <summary>
@@ -61,22 +67,27 @@ namespace DataProvider
       /// </summary>
       internal static MyGoods GetEntryFromRow(DataRow dr)
       {
-         return null;
+         return EntityMapper.FromRow<MyGoods>(dr);
       }
 
+      /// <summary>
+      /// An entry with an empty Id gets a new one.
+      /// </summary>
       public static bool Insert(MyGoods entry)
       {
-         return true;
+         if (string.IsNullOrEmpty(entry.Id))
+            entry.Id = EntityMapper.NewId();
+         return EntityMapper.InsertRow("Goods", entry);
       }
 
       public static bool Update(MyGoods entry)
       {
-         return true;
+         return EntityMapper.UpdateRow("Goods", entry);
       }
       
       public static bool Delete(string id)
       {
-         return true;
+         return ProviderFactory.baseProvider.ExecuteNonQuery("DELETE FROM Goods WHERE Id = @Id", new SQLiteParameter("@Id", id)) > 0;
       }
    }
 }

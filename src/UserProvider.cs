@@ -1,6 +1,7 @@
 using System.Data;
 using System.Collections.Generic; 
 using Entity;
+using System.Data.SQLite;
 
 namespace DataProvider
 {
@@ -12,40 +13,44 @@ namespace DataProvider
    {
       public static List<MyUser> Search(MyUser filter = null, int limit = 0)
       {
-         return null;
+         string endSql;
+         List<SQLiteParameter> paras;
+         EntityMapper.Where(filter, false, out endSql, out paras);
+         return GetList(endSql, paras, limit);
       }
 
       public static MyUser SearchOne(MyUser filter)
       {
-         return null;
+         List<MyUser> list = Search(filter, 1);
+         return list.Count == 0 ? null : list[0];
       }
 
       /// <summary>
       /// endSql is SQL text appended to the query.
       /// </summary>
-      private static List<MyUser> GetList(string endSql, int count)
+      private static List<MyUser> GetList(string endSql, List<SQLiteParameter> paras, int count)
       {
-         return null;
+         return EntityMapper.Select("[User]", endSql, paras, count, GetEntry);
       }
 
       internal static MyUser GetEntry(DataRow dr)
       {
-         return null;
+         return EntityMapper.FromRow<MyUser>(dr);
       }
 
       public static bool Insert(MyUser entry)
       {
-         return true;
+         return EntityMapper.InsertRow("[User]", entry);
       }
 
       public static bool Update(MyUser entry)
       {
-         return true;
+         return EntityMapper.UpdateRow("[User]", entry);
       }
 
       public static bool Delete(MyUser entry)
       {
-         return true;
+         return ProviderFactory.baseProvider.ExecuteNonQuery("DELETE FROM [User] WHERE Id = @Id", new SQLiteParameter("@Id", entry.Id)) > 0;
       }
    }
 }
