@@ -13,22 +13,26 @@ namespace DataProvider
    {
       public static MyPrintRecordDetail SearchOne(MyPrintRecordDetail filter)
       {
-         return null;
+         List<MyPrintRecordDetail> list = Search(filter, 1);
+         return list.Count == 0 ? null : list[0];
       }
 
       public static List<MyPrintRecordDetail> Search(MyPrintRecordDetail filter, int count = 0)
       {
-         return null;
+         string where;
+         List<SQLiteParameter> paras;
+         ApplyFilter(filter, out where, out paras);
+         return GetList(where, paras, count);
       }
 
       private static List<MyPrintRecordDetail> GetList(string whereSql, List<SQLiteParameter> paras, int count)
       {
-         return null;
+         return EntityMapper.Select("PrintRecordDetail", whereSql, paras, count, GetEntry);
       }
 
       public static MyPrintRecordDetail GetEntry(DataRow dr)
       {
-         return null;
+         return EntityMapper.FromRow<MyPrintRecordDetail>(dr);
       }
 
       /// <summary>
@@ -36,8 +40,7 @@ namespace DataProvider
       /// </summary>
       private static void ApplyFilter(MyPrintRecordDetail filter, out string where, out List<SQLiteParameter> paras)
       {
-         where = null;
-         paras = null;
+         EntityMapper.Where(filter, false, out where, out paras);
       }
    }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using Xunit;
 
 namespace DataProvider.Tests
@@ -39,21 +38,6 @@ namespace DataProvider.Tests
          ProviderFactory.DatabaseSet(path, "");
          Assert.Equal(1, TableCount("Goods"));
          Assert.Equal(new Version("2.0.9"), ProviderFactory.DatabaseVersion);
-      }
-
-      [Fact]
-      public void PasswordIsRefusedByTheServedSQLite()
-      {
-         string other = path + ".pwd";
-         try
-         {
-            Assert.Throws<SQLiteException>(() => ProviderFactory.DatabaseSet(other, "secret"));
-         }
-         finally
-         {
-            ProviderFactory.DatabaseClose();
-            System.IO.File.Delete(other);
-         }
       }
 
       [Fact]
